@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+
+namespace OrdersAccount.Interfaces
+{
+    public interface IAppRepository<T>
+    {
+        IEnumerable<T> Items { get; }
+
+        void Create(T item);
+
+        bool Remove(int id);
+    }
+}

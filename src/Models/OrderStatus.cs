@@ -1,0 +1,8 @@
+namespace OrdersAccount.Models
+{
+    public class OrderStatus
+    {
+        public int Id { get; set; }
+        public string Name { get; set; }
+    }
+}
