@@ -37,16 +37,16 @@ namespace OrdersAccount.Controllers
 
 
             var orders = _orderRepo.Items
-                .Where(x => model.FilterModel?.EmployeeId == 0
+                .Where(x => (model.FilterModel?.EmployeeId ?? 0) == 0
                         || model.FilterModel?.EmployeeId == x.EmployeeId)
-                .Where(x => model.FilterModel?.OrderStatusId == 0
-                        || model.FilterModel?.OrderStatusId == x.OrderStatusId)
+                .Where(x => (model.FilterModel?.OrderStatusId ?? 0) == 0
+                        || model.FilterModel?.OrderStatusId == x.OrderStatusId);
+
+            model.PagingInfo.ItemsCount = orders.Count();
+            model.Orders = orders
                 .Skip((model.PagingInfo.CurrentPage - 1) 
                         * model.PagingInfo.ItemsPerPage)
                 .Take(model.PagingInfo.ItemsPerPage);
-
-            model.PagingInfo.ItemsCount = orders.Count();
-            model.Orders = orders;
             return View(model);
         }
 

@@ -58,7 +58,7 @@ namespace OrdersAccount.Tests
         {
             using var app = await WithOrders();
             Assert.Equal("/Order/List", (await app.Post("/Order/Delete/1")).Headers.Location.OriginalString);
-            Assert.DoesNotContain("<td>Заказ1</td>", await app.Get("/Order/List"));
+            Assert.DoesNotMatch("<td>Заказ1</td>|Вперёд", await app.Get("/Order/List"));
         }
     }
 }
