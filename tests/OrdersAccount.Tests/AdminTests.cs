@@ -19,8 +19,8 @@ namespace OrdersAccount.Tests
         {
             using var app = new AppFactory();
             await app.LogIn("admin", "Admin123!");
-            Assert.Equal(200, (int)(await app.Post("/Admin/Employee/CreateEmployeePosition", "posititon", "Курьер")).StatusCode);
-            Assert.Equal(400, (int)(await app.Post("/Admin/Employee/CreateEmployeePosition", "posititon", "Курьер")).StatusCode);
+            Assert.Equal(200, (int)(await app.Post("/Admin/Employee/CreateEmployeePosition", "position", "Курьер")).StatusCode);
+            Assert.Equal(400, (int)(await app.Post("/Admin/Employee/CreateEmployeePosition", "position", "Курьер")).StatusCode);
             string page = await AppFactory.Read(await app.Post("/Admin/Employee/CreateEmployee", "Employee.Name", "", "Employee.EmpPositionId", "1"));
             Assert.Contains("Нужно ввести имя", page);
             Assert.Contains("selected=\"selected\" value=\"1\">Курьер", page);

@@ -58,14 +58,14 @@ namespace OrdersAccount.Areas.Admin.Controllers
         }
 
         [HttpPost]
-        public IActionResult CreateEmployeePosition(string posititon)
+        public IActionResult CreateEmployeePosition(string position)
         {
             if(ModelState.IsValid)
             {
-                var existingPosition = _empPosRepo.Items.FirstOrDefault(x => x.Name == posititon);
+                var existingPosition = _empPosRepo.Items.FirstOrDefault(x => x.Name == position);
                 if(existingPosition == null)
                 {
-                    _empPosRepo.Create(new EmpPosition { Name = posititon });
+                    _empPosRepo.Create(new EmpPosition { Name = position });
                     return Ok();
                 }
             }
