@@ -82,7 +82,7 @@ namespace OrdersAccount.Controllers
         [HttpPost]
         public IActionResult Delete(int id)
         {
-            var res = _orderRepo.Remove(id);
+            _orderRepo.Remove(id);
             return RedirectToAction(nameof(List));
         }
     }

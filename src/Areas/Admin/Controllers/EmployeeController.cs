@@ -75,7 +75,7 @@ namespace OrdersAccount.Areas.Admin.Controllers
         [HttpPost]
         public IActionResult Delete(int id)
         {
-            bool isRemoved = _employeeRepo.Remove(id);
+            _employeeRepo.Remove(id);
             return RedirectToAction(nameof(Index));
         }
     }
